@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using TerProAdmModule.Enums;
 using TerProAdmModule.Utils;
 using Xunit;
 
