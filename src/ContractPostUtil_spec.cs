@@ -48,6 +48,16 @@ namespace TerProAdmModule.Tests
             Assert.Equal("B2\tKrav til anbyder", title);
         }
 
+        [Fact]
+        public void CanGetTitleFromRtfCharactersAndNull()
+        {
+            // The \'d8 after \u216 is the fallback for readers without Unicode and is skipped; a
+            // lone \'e5 is that character, and \line ends the title.
+            var title = ContractPostUtil.GetTitleFromDescription(@"{\rtf1\ansi \u216\'d8konomisk for \'e5r\line neste}");
+            Assert.Equal("Økonomisk for år", title);
+            Assert.Null(ContractPostUtil.GetTitleFromDescription(null));
+        }
+
         /// <summary>
         /// This resource holds embedded graphics ahead of the text, so the title must come from the
         /// first text paragraph, not the picture data.
