@@ -9,6 +9,51 @@ namespace TerProAdmModule.Tests
 {
     public class A_PostList_spec
     {
+        [Fact]
+        public void CanBuildTreeByProcessCodesAndPostNumberParts()
+        {
+            var body = TestUtil.ReadEmbeddedTextResource("Contract post tree data.json");
+            var proAdmData = JsonConvert.DeserializeObject<ProAdmData>(body);
+
+            var list = new ContractPostList(proAdmData.ContractPosts, proAdmData.PostNumberPlan);
+
+            // Top-level nodes come in the order of their first post: 87.51, then chapter A1, then 04.
+            Assert.Equal(3, list.Nodes.Count);
+            var post87_51 = list.Nodes[0].Nodes.Single().Nodes.Single().Nodes.Single();
+            Assert.Null(list.Nodes[0].ChapterTitle);
+            // Process code 8 is not in the Pro2007 table, so its fictive node's title is empty.
+            Assert.Equal("", list.Nodes[0].CodeTitle);
+            Assert.Equal("87.51", post87_51.Value.PostNumber);
+
+            var chapterA1 = list.Nodes[1];
+            Assert.Equal("A1", chapterA1.ChapterTitle);
+            Assert.Null(chapterA1.Value);
+            // A1.22.11 came before the posts of its parent codes, which then fill its nodes.
+            var processA1_2 = chapterA1.Nodes[0];
+            Assert.Equal("A1.2", processA1_2.Value.PostNumber);
+            var postA1_22_11 = processA1_2.Nodes.Single().Nodes.Single().Nodes.Single();
+            Assert.Equal("A1.22.11", postA1_22_11.Value.PostNumber);
+            Assert.Equal("Sprengning med konturhullavstand 0,7 m", postA1_22_11.Value.Title);
+            Assert.Equal("m³", postA1_22_11.Value.Unit);
+
+            var groupA1_5 = chapterA1.Nodes[1];
+            Assert.Null(groupA1_5.Value);
+            Assert.Equal("5", groupA1_5.Process);
+            Assert.Equal("A1", groupA1_5.ChapterTitle);
+            Assert.Equal("VEGFUNDAMENT", groupA1_5.CodeTitle);
+            Assert.Equal("A1.51", groupA1_5.Nodes.Single().Value.PostNumber);
+
+            var part1 = list.Nodes[2];
+            Assert.Equal("04", part1.PostNumberPartCode);
+            Assert.Equal("ELKRAFTINSTALLASJONER", part1.CodeTitle);
+            Assert.Null(part1.Value);
+            var part3 = part1.Nodes.Single().Nodes.Single();
+            Assert.Equal("Ledninger/kabler", part3.CodeTitle);
+            var technicalDiscipline = part3.Nodes.Single();
+            Assert.Equal("1", technicalDiscipline.CodeTitle);
+            Assert.Equal("04.43.431.1", technicalDiscipline.Value.PostNumber);
+        }
+
         [Fact(Skip ="Doesn't work in Projects Api v2.1")]
         public void CanBeProsessBased_FryaVinstra()
         {
