@@ -29,7 +29,7 @@ namespace TerProAdmModule.Tests
             {
                 int priority = 0;
                 // AllowMultiple is false, so this loop sees at most one attribute.
-                foreach (IAttributeInfo attr in testCase.TestMethod.Method.GetCustomAttributes((typeof(TestPriorityAttribute).AssemblyQualifiedName)))
+                foreach (IAttributeInfo attr in testCase.TestMethod.Method.GetCustomAttributes(typeof(TestPriorityAttribute).AssemblyQualifiedName))
                 {
                     priority = attr.GetNamedArgument<int>("Priority");
                 }
